@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Plan.Admin.Dtos;
+using Volo.Abp;
+
+namespace QuaviNia.XTime.MCN.Plan;
+
+/// <summary>
+/// The class-level policy applies to every action, in addition to any action-level attributes.
+/// </summary>
+[Area("mCN")]
+[RemoteService(Name = "MCN")]
+[Route("api/mcn/admin/plans")]
+[Authorize("MCN.Admin.UserPlan")]
+public class UserPlansAdminController : MCNController
+{
+    private readonly IUserPlansAdminAppService _userPlanAdminService;
+
+    public UserPlansAdminController(IUserPlansAdminAppService userPlanAdminService)
+    {
+        _userPlanAdminService = userPlanAdminService;
+    }
+    
+    /// <summary>
+    /// All stacked Authorize attributes must pass: the class policy, this policy, and
+    /// authentication.
+    /// </summary>
+    [Authorize("MCN.Admin.UserPlan")]
+    [Authorize]
+    [HttpGet("user-today")]
+    public async Task<ResponseData<List<UserTodayPlanResponseDto>>> GetUserTodayPlanForAdminAsync(
+        UserTodayPlanRequestDto input)
+    {
+        // The "user-today" route maps to the service's in-progress plan method.
+        return await _userPlanAdminService.GetUserInProgressPlanAsync(input);
+    }
+    
+    /// <summary>
+    /// This reuses the teacher request and response DTO types for the admin view of an item.
+    /// </summary>
+    [Authorize("MCN.Admin.UserPlan")]
+    [Authorize]
+    [HttpGet("item-info")]
+    public async Task<ResponseData<UserPlanItemInfoTeacherResponseDto>> GetUserPlanItemInfoForAdminAsync(
+        UserPlanItemInfoTeacherRequestDto input)
+    {
+        return await _userPlanAdminService.GetUserPlanItemInfoAsync(input);
+    }
+}

@@ -1,0 +1,39 @@
+/*
+ * Demonstration endpoints that implement ISampleAppService by delegating to the injected service,
+ * once without a login requirement and once behind login.
+ */
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Volo.Abp;
+
+namespace QuaviNia.XTime.MCN.Samples;
+
+[Area("mCN")]
+[RemoteService(Name = "MCN")]
+[Route("api/MCN/sample")]
+public class SampleController : MCNController, ISampleAppService
+{
+    private readonly ISampleAppService _sampleAppService;
+
+    public SampleController(ISampleAppService sampleAppService)
+    {
+        _sampleAppService = sampleAppService;
+    }
+
+    [HttpGet]
+    public async Task<SampleDto> GetAsync()
+    {
+        return await _sampleAppService.GetAsync();
+    }
+
+    [HttpGet]
+    [Route("authorized")]
+    [Authorize]
+    public async Task<SampleDto> GetAuthorizedAsync()
+    {
+        // Requires only an authenticated user, not a named policy, and returns exactly what
+        // GetAsync returns.
+        return await _sampleAppService.GetAsync();
+    }
+}
