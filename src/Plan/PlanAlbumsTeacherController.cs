@@ -2,23 +2,26 @@
  * Teacher-side paged list of exam projects. The class demands only an authenticated user, and the
  * call goes straight to the teacher service.
  */
-using Microsoft.AspNetCore.Authorization;
-using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN;
 using System;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
 using Volo.Abp;
-using Volo.Abp.Application.Dtos;
+using QuaviNia.XTime;
 using QuaviNia.XTime.MCN.Plan.Teacher.Dtos;
+using Volo.Abp.Application.Dtos;
 
 namespace QuaviNia.XTime.MCN.Plan
 {
     /// <summary>
+    /// 教师端-试卷试题相关接口
     /// 教师端考试项目API
     /// </summary>
-    [Area("mCN")]
-    [RemoteService(Name = "MCN")]
-    [Route("api/mcn/teacher/plan-albums")]
+    [Area(MCNRemoteServiceConsts.ModuleName)]
+    [RemoteService(Name = MCNRemoteServiceConsts.RemoteServiceName)]
     [Authorize]
+    [Route("api/mcn/teacher/plan-albums")]
     public class PlanAlbumsTeacherController : MCNController
     {
         private readonly IPlanAlbumsTeacherAppService _planAlbumsTeacherService;
@@ -29,16 +32,18 @@ namespace QuaviNia.XTime.MCN.Plan
         }
 
         /// <summary>
+        /// 分页查询业务数据
         /// 获取
         /// 分页考试项目
         /// </summary>
-        [Route("page")]
-        [HttpGet]
-        public virtual async Task<PagedResultDto<PlanAlbumsPageResponseDto>> GetPageAsync(PlanAlbumsPageRequestDto input)
+        /// <param name="input"></param>
+        /// <returns></returns>
+        [HttpGet, Route("page")]
+        public virtual async Task<ResponseData<PagedResultDto<PlanAlbumsPageResponseDto>>> GetPageAsync(PlanAlbumsPageRequestDto input)
         {
             // Unlike the admin list, no named policy is attached, so any signed-in user passes
-            // authorization here. The paging input and the result pass through unchanged.
-            return await _planAlbumsTeacherService.GetPageAsync(input);
+            // authorization here. The paging input and the service's ResponseData-wrapped result pass through unchanged.
+            return await _planAlbumsTeacherService.GetPageAsync(input).ConfigureAwait(false);
         }
     }
 }

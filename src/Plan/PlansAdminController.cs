@@ -3,24 +3,27 @@
  * to the plans admin service. The class only requires login. Every action adds a policy on top:
  * MCN.Admin.Plans to read, or its Create, Update or Delete form to write.
  */
-using Microsoft.AspNetCore.Authorization;
-using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN;
 using System;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
 using Volo.Abp;
+using QuaviNia.XTime;
+using QuaviNia.XTime.MCN.Plan.Admin.Dtos;
 using Volo.Abp.Application.Dtos;
 using QuaviNia.XTime.Enum;
-using QuaviNia.XTime.MCN.Plan.Admin.Dtos;
 
 namespace QuaviNia.XTime.MCN.Plan
 {
     /// <summary>
+    /// Only authentication is required at class level; each action below names its own permission.
     /// 计划API
     /// </summary>
-    [Area("mCN")]
-    [RemoteService(Name = "MCN")]
-    [Route("api/mcn/admin/plans")]
+    [Area(MCNRemoteServiceConsts.ModuleName)]
+    [RemoteService(Name = MCNRemoteServiceConsts.RemoteServiceName)]
     [Authorize]
+    [Route("api/mcn/admin/plans")]
     public class PlansAdminController : MCNController
     {
         private readonly IPlansAdminAppService _plansAdminService;
@@ -31,88 +34,96 @@ namespace QuaviNia.XTime.MCN.Plan
         }
 
         /// <summary>
+        /// 按照 Id 读取一条原始数据
         /// 获取
         /// 计划
         /// </summary>
         /// <param name="id">标识</param>
-        [Route("{id}")]
-        [Authorize("MCN.Admin.Plans")]
-        [HttpGet]
-        public virtual async Task<PlansDto> GetAsync(Guid id)
+        /// <returns></returns>
+        [HttpGet, Route("{id}")]
+        [Authorize(MCNPermissions.Admin.Plans.Default)]
+        public virtual async Task<ResponseData<PlansDto>> GetAsync(Guid id)
         {
             // Because routing prefers literal segments, plans/page is served by GetPageAsync and
             // never parsed here as a Guid id.
-            return await _plansAdminService.GetAsync(id);
+            return await _plansAdminService.GetAsync(id).ConfigureAwait(false);
         }
 
         /// <summary>
+        /// 分页查询业务数据
         /// 获取
         /// 分页计划
         /// </summary>
-        [Route("page")]
-        [HttpGet]
-        [Authorize("MCN.Admin.Plans")]
-        public virtual async Task<PagedResultDto<PlansPageResponseDto>> GetPageAsync(PlansPageRequestDto input)
+        /// <param name="input"></param>
+        /// <returns></returns>
+        [HttpGet, Route("page")]
+        [Authorize(MCNPermissions.Admin.Plans.Default)]
+        public virtual async Task<ResponseData<PagedResultDto<PlansPageResponseDto>>> GetPageAsync(PlansPageRequestDto input)
         {
-            return await _plansAdminService.GetPageAsync(input);
+            return await _plansAdminService.GetPageAsync(input).ConfigureAwait(false);
         }
 
         /// <summary>
+        /// 创建一条数据
         /// 添加
         /// 计划
         /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
         [HttpPost]
-        [Authorize("MCN.Admin.Plans.Create")]
-        public virtual async Task<PlansCreateResponseDto> InsertAsync(PlansCreateDto input)
+        [Authorize(MCNPermissions.Admin.Plans.Create)]
+        public virtual async Task<ResponseData<PlansCreateResponseDto>> InsertAsync(PlansCreateDto input)
         {
-            // The service's response DTO for the created plan is returned as is.
-            return await _plansAdminService.InsertAsync(input);
+            // The service's ResponseData with the response DTO for the created plan is returned as is.
+            return await _plansAdminService.InsertAsync(input).ConfigureAwait(false);
         }
 
         /// <summary>
+        /// 修改一条数据
         /// 修改 
         /// 计划
         /// </summary>
         /// <param name="id"></param>
         /// <param name="input"></param>
-        [Route("{id}")]
-        [HttpPut]
-        [Authorize("MCN.Admin.Plans.Update")]
-        public virtual async Task<PlansUpdateResponseDto> UpdateAsync(Guid id, PlansUpdateDto input)
+        /// <returns></returns>
+        [HttpPut, Route("{id}")]
+        [Authorize(MCNPermissions.Admin.Plans.Update)]
+        public virtual async Task<ResponseData<PlansUpdateResponseDto>> UpdateAsync(Guid id, PlansUpdateDto input)
         {
             // Shares the Update policy with the status change; the routes {id} and status/{id}
             // tell them apart.
-            return await _plansAdminService.UpdateAsync(id, input);
+            return await _plansAdminService.UpdateAsync(id, input).ConfigureAwait(false);
         }
 
         /// <summary>
+        /// 修改状态
         /// 修改
         /// 计划状态
         /// </summary>
         /// <param name="id"></param>
         /// <param name="status"></param>
-        [Route("status/{id}")]
-        [HttpPut]
-        [Authorize("MCN.Admin.Plans.Update")]
-        public virtual async Task<PlansUpdateResponseDto> UpdateStatusAsync(Guid id, Status status)
+        /// <returns></returns>
+        [HttpPut, Route("status/{id}")]
+        [Authorize(MCNPermissions.Admin.Plans.Update)]
+        public virtual async Task<ResponseData<PlansUpdateResponseDto>> UpdateStatusAsync(Guid id, QuaviNia.XTime.Enum.Status status)
         {
             // Since status is missing from the route template, its value is read from the query
             // string, by enum name or number.
-            return await _plansAdminService.UpdateStatusAsync(id, status);
+            return await _plansAdminService.UpdateStatusAsync(id, status).ConfigureAwait(false);
         }
 
         /// <summary>
+        /// 删除一条数据
         /// 删除 
         /// 计划
         /// </summary>
         /// <param name="id"></param>
-        [Route("{id}")]
-        [HttpDelete]
-        [Authorize("MCN.Admin.Plans.Delete")]
-        public virtual async Task DeleteAsync(Guid id)
+        /// <returns></returns>
+        [HttpDelete, Route("{id}")]
+        [Authorize(MCNPermissions.Admin.Plans.Delete)]
+        public virtual async Task<ResponseData<PlansDeleteResponseDto>> DeleteAsync(Guid id)
         {
-            // Nothing is returned, so callers learn of success only from the status code.
-            await _plansAdminService.DeleteAsync(id);
+            return await _plansAdminService.DeleteAsync(id).ConfigureAwait(false);
         }
     }
 }

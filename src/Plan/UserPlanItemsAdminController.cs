@@ -3,38 +3,42 @@
  * unchanged to IUserPlanItemsAdminAppService, which does all the work, and this controller only
  * requires the caller to be signed in.
  */
-using System.Net.Mime;
 using System.Threading.Tasks;
-using QuaviNia.XTime.MCN.Plan.Admin.Dtos;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Plan.Admin.Dtos;
 using Volo.Abp;
+using System.Net.Mime;
 
 namespace QuaviNia.XTime.MCN.Plan;
 
+/// <summary>
+/// This endpoint carries no permission attribute, so any authenticated caller reaches the admin
+/// service.
+/// </summary>
 [Area("mCN")]
 [RemoteService(Name = "MCN")]
-[Authorize]
 [Route("api/mcn/admin/user-plan-items")]
+[Authorize]
 public class UserPlanItemsAdminController : MCNController
 {
     private readonly IUserPlanItemsAdminAppService _userPlanItemsAdminAppService;
 
-    public UserPlanItemsAdminController(
-        IUserPlanItemsAdminAppService userPlanItemsAdminAppService
-    )
+    public UserPlanItemsAdminController(IUserPlanItemsAdminAppService userPlanItemsAdminAppService)
     {
         _userPlanItemsAdminAppService = userPlanItemsAdminAppService;
     }
 
     /// <summary>
-    /// Handles PUT api/mcn/admin/user-plan-items/status and returns no body, so success shows only
-    /// as the status code; exceptions from the service are not caught here.
+    /// This shares its request and response DTO types with the app and teacher status endpoints,
+    /// but it goes through the admin service.
+    /// Handles PUT api/mcn/admin/user-plan-items/status and returns the service's ResponseData
+    /// unchanged; exceptions from the service are not caught here.
     /// </summary>
     [HttpPut("status")]
-    public async Task UpdateUserPlanItemStatusAsync(UserPlanItemStatusUpdateRequestDto input)
+    public async Task<ResponseData<UserPlanItemStatusUpdateResponseDto>> UpdateUserPlanItemStatusAsync(
+        UserPlanItemStatusUpdateRequestDto input)
     {
-        await _userPlanItemsAdminAppService.UpdateUserPlanItemStatusAsync(input)
-            .ConfigureAwait(false);
+        return await _userPlanItemsAdminAppService.UpdateUserPlanItemStatusAsync(input);
     }
 }

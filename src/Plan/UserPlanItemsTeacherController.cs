@@ -3,38 +3,42 @@
  * IUserPlanItemsTeacherAppService. At this layer the class only requires sign-in and names no
  * permission policy.
  */
-using System.Net.Mime;
 using System.Threading.Tasks;
-using QuaviNia.XTime.MCN.Plan.Teacher.Dtos;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Plan.Teacher.Dtos;
 using Volo.Abp;
+using System.Net.Mime;
 
 namespace QuaviNia.XTime.MCN.Plan;
 
+/// <summary>
+/// The class-level [Authorize] only requires sign-in. No teacher permission is declared on this
+/// status endpoint.
+/// </summary>
 [Area("mCN")]
 [RemoteService(Name = "MCN")]
-[Authorize]
 [Route("api/mcn/teacher/user-plan-items")]
+[Authorize]
 public class UserPlanItemsTeacherController : MCNController
 {
     private readonly IUserPlanItemsTeacherAppService _userPlanItemsTeacherAppService;
 
-    public UserPlanItemsTeacherController(
-        IUserPlanItemsTeacherAppService userPlanItemsTeacherAppService
-    )
+    public UserPlanItemsTeacherController(IUserPlanItemsTeacherAppService userPlanItemsTeacherAppService)
     {
         _userPlanItemsTeacherAppService = userPlanItemsTeacherAppService;
     }
 
     /// <summary>
-    /// Handles PUT api/mcn/teacher/user-plan-items/status and returns nothing, so the caller sees
-    /// only the status code; service exceptions are not caught here.
+    /// This uses the same DTO types as the app and admin status endpoints, routed to the teacher
+    /// service.
+    /// Handles PUT api/mcn/teacher/user-plan-items/status and returns the service's ResponseData
+    /// unchanged; service exceptions are not caught here.
     /// </summary>
     [HttpPut("status")]
-    public async Task UpdateUserPlanItemStatusAsync(UserPlanItemStatusUpdateRequestDto input)
+    public async Task<ResponseData<UserPlanItemStatusUpdateResponseDto>> UpdateUserPlanItemStatusAsync(
+        UserPlanItemStatusUpdateRequestDto input)
     {
-        await _userPlanItemsTeacherAppService.UpdateUserPlanItemStatusAsync(input)
-            .ConfigureAwait(false);
+        return await _userPlanItemsTeacherAppService.UpdateUserPlanItemStatusAsync(input);
     }
 }

@@ -1,42 +1,45 @@
 /*
  * Serves the learner route GET api/mcn/user/plans/today by passing the request object to
- * IUserPlansAppService and returning the list it builds; sign-in is the only check here.
+ * IUserPlansAppService and returning the ResponseData with the list it builds; sign-in is the only
+ * check here.
  */
-using System;
 using System.Collections.Generic;
-using System.Net.Mime;
 using System.Threading.Tasks;
-using QuaviNia.XTime.MCN.Plan.App.Dtos;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Plan.App.Dtos;
 using Volo.Abp;
+using System;
+using System.Net.Mime;
 
 namespace QuaviNia.XTime.MCN.Plan;
 
+/// <summary>
+/// Learners only need to be signed in to reach these endpoints.
+/// </summary>
 [Area("mCN")]
 [RemoteService(Name = "MCN")]
-[Authorize]
 [Route("api/mcn/user/plans")]
+[Authorize]
 public class UserPlansController : MCNController
 {
     private readonly IUserPlansAppService _userPlanAppService;
 
-    public UserPlansController(
-        IUserPlansAppService userPlanAppService
-    )
+    public UserPlansController(IUserPlansAppService userPlanAppService)
     {
         _userPlanAppService = userPlanAppService;
     }
 
     /// <summary>
+    /// The "today" route returns the result of the in-progress plan query. On GET, input is bound
+    /// from the request, such as the query string.
     /// The route is named today, but it calls the in-progress query, so that service decides which
     /// plans are returned, and an empty list comes back as is.
     /// </summary>
     [HttpGet("today")]
-    public async Task<List<UserTodayPlanResponseDto>> GetUserInProgressPlanAsync(
-        UserTodayPlanRequestDto input
-    )
+    public async Task<ResponseData<List<UserTodayPlanResponseDto>>> GetUserInProgressPlanAsync(
+        UserTodayPlanRequestDto input)
     {
-        return await _userPlanAppService.GetUserInProgressPlanAsync(input).ConfigureAwait(false);
+        return await _userPlanAppService.GetUserInProgressPlanAsync(input);
     }
 }

@@ -4,55 +4,59 @@
  * The MCN.Teacher.UserPlan policy is set on the class and repeated on each action.
  */
 using System.Collections.Generic;
-using System.Net.Mime;
 using System.Threading.Tasks;
-using QuaviNia.XTime.MCN.Plan.Teacher.Dtos;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Plan.Teacher.Dtos;
 using Volo.Abp;
+using System.Net.Mime;
 
 namespace QuaviNia.XTime.MCN.Plan;
 
+/// <summary>
+/// This policy applies to all actions in the class, together with their own attributes.
+/// </summary>
 [Area("mCN")]
 [RemoteService(Name = "MCN")]
-[Authorize("MCN.Teacher.UserPlan")]
 [Route("api/mcn/teacher/plans")]
+[Authorize("MCN.Teacher.UserPlan")]
 public class UserPlansTeacherController : MCNController
 {
     private readonly IUserPlansTeacherAppService _userPlanTeacherService;
 
-    public UserPlansTeacherController(
-        IUserPlansTeacherAppService userPlanTeacherService
-    )
+    public UserPlansTeacherController(IUserPlansTeacherAppService userPlanTeacherService)
     {
         _userPlanTeacherService = userPlanTeacherService;
     }
 
     /// <summary>
+    /// Every Authorize attribute here is combined with the class-level policy, and all must
+    /// succeed.
     /// All the Authorize attributes apply together, so the caller must be signed in and meet
     /// MCN.Teacher.UserPlan before the in-progress query runs.
     /// </summary>
     [Authorize("MCN.Teacher.UserPlan")]
     [Authorize]
     [HttpGet("user-today")]
-    public async Task<List<UserTodayPlanResponseDto>> GetUserTodayPlanForTeacherAsync(
-        UserTodayPlanRequestDto input
-    )
+    public async Task<ResponseData<List<UserTodayPlanResponseDto>>> GetUserTodayPlanForTeacherAsync(
+        UserTodayPlanRequestDto input)
     {
-        return await _userPlanTeacherService.GetUserInProgressPlanAsync(input).ConfigureAwait(false);
+        // The "user-today" route calls the teacher service's in-progress plan method.
+        return await _userPlanTeacherService.GetUserInProgressPlanAsync(input);
     }
 
     /// <summary>
+    /// This action uses the same policy stack as user-today. Its DTO types are shared with the
+    /// admin item-info endpoint.
     /// The item-info route reuses the teacher request and response types, which the admin
     /// controller's item-info route also uses.
     /// </summary>
     [Authorize("MCN.Teacher.UserPlan")]
     [Authorize]
     [HttpGet("item-info")]
-    public async Task<UserPlanItemInfoTeacherResponseDto> GetUserPlanItemInfoForTeacherAsync(
-        UserPlanItemInfoTeacherRequestDto input
-    )
+    public async Task<ResponseData<UserPlanItemInfoTeacherResponseDto>> GetUserPlanItemInfoForTeacherAsync(
+        UserPlanItemInfoTeacherRequestDto input)
     {
-        return await _userPlanTeacherService.GetUserPlanItemInfoAsync(input).ConfigureAwait(false);
+        return await _userPlanTeacherService.GetUserPlanItemInfoAsync(input);
     }
 }

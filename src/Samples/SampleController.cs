@@ -2,15 +2,20 @@
  * Demonstration endpoints that implement ISampleAppService by delegating to the injected service,
  * once without a login requirement and once behind login.
  */
-using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviNia.XTime.MCN.Samples;
+using System.Threading.Tasks;
 using Volo.Abp;
+using QuaviNia.XTime.MCN;
 
 namespace QuaviNia.XTime.MCN.Samples;
 
-[Area("mCN")]
-[RemoteService(Name = "MCN")]
+/* Exposes ISampleAppService (defined in the application layer) as a MVC API Controller.
+ */
+
+[Area(MCNRemoteServiceConsts.ModuleName)]
+[RemoteService(Name = MCNRemoteServiceConsts.RemoteServiceName)]
 [Route("api/MCN/sample")]
 public class SampleController : MCNController, ISampleAppService
 {
@@ -24,7 +29,7 @@ public class SampleController : MCNController, ISampleAppService
     [HttpGet]
     public async Task<SampleDto> GetAsync()
     {
-        return await _sampleAppService.GetAsync();
+        return await _sampleAppService.GetAsync().ConfigureAwait(false);
     }
 
     [HttpGet]
@@ -34,6 +39,6 @@ public class SampleController : MCNController, ISampleAppService
     {
         // Requires only an authenticated user, not a named policy, and returns exactly what
         // GetAsync returns.
-        return await _sampleAppService.GetAsync();
+        return await _sampleAppService.GetAsync().ConfigureAwait(false);
     }
 }

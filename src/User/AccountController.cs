@@ -1,38 +1,49 @@
 /*
  * Exposes student self-registration as a POST that hands the request DTO straight to the account
- * application service and returns that service's response DTO unchanged.
+ * application service and returns that service's ResponseData wrapper of the response DTO unchanged.
  */
-using System;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Volo.Abp;
+using Volo.Abp.Application.Dtos;
+using QuaviNia.XTime;
+using QuaviNia.XTime.MCN;
 using QuaviNia.XTime.MCN.User.App.Dtos;
+using System;
 
-namespace QuaviNia.XTime.MCN.User;
-
-[Area("mCN")]
-[RemoteService(Name = "MCN")]
-[Route("api/mcn/account")]
-public class AccountController : MCNController
+namespace QuaviNia.XTime.MCN.User
 {
-    private readonly IAccountAppService _accountAppService;
-    
-    public AccountController(IAccountAppService accountAppService)
-    {
-        _accountAppService = accountAppService;
-    }
-    
     /// <summary>
-    /// 注册学生信息
+    /// 账户登录相关
     /// </summary>
-    /// <param name="input"></param>
-    /// <returns></returns>
-    [HttpPost]
-    [Route("register-student")]
-    public virtual async Task<RegisterStudentResponseDto> RegisterStudentAsync(RegisterStudentRequestDto input)
+    [Area(MCNRemoteServiceConsts.ModuleName)]
+    [RemoteService(Name = MCNRemoteServiceConsts.RemoteServiceName)]
+    [Route("api/mcn/account")]
+    public class AccountController : MCNController
     {
-        // No Authorize attribute appears on this class or this action, so no policy declared here
-        // restricts who may call it.
-        return await _accountAppService.RegisterStudentAsync(input);
+        private readonly IAccountAppService _accountAppService;
+
+        /// <summary>
+        /// Carries no Authorize attribute, so registration is reachable by anonymous callers.
+        /// </summary>
+        public AccountController(IAccountAppService accountAppService)
+        {
+            _accountAppService = accountAppService;
+        }
+
+        /// <summary>
+        /// 普通用户注册
+        /// 注册学生信息
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        [HttpPost("register-student")]
+        public virtual async Task<ResponseData<RegisterStudentResponseDto>> RegisterStudentAsync(RegisterStudentRequestDto input)
+        {
+            // No Authorize attribute appears on this class or this action, so no policy declared here
+            // restricts who may call it.
+            return await _accountAppService.RegisterStudentAsync(input).ConfigureAwait(false);
+        }
     }
 }

@@ -2,7 +2,8 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Volo.Abp;
 using Volo.Abp.Application.Dtos;
-using QuaviNia.XTime.MCN.User.Dtos;
+using QuaviNia.XTime.MCN.User.Admin.Dtos;
+using QuaviNia.XTime.MCN.User.App.Dtos;
 
 namespace QuaviNia.XTime.MCN.User;
 
