@@ -1,0 +1,9 @@
+namespace QuaviNia.XTime.MCN.Plan.Dtos.Teacher;
+
+public class UserPlanAlbumsCreateRequestDto : Admin.Dtos.UserPlanAlbumsCreateRequestDto
+{
+}
+
+public class UserPlanAlbumsCreateResponseDto : Admin.Dtos.UserPlanAlbumsCreateResponseDto
+{
+}
