@@ -59,17 +59,7 @@ public class UserInfosAppService : IUserInfosAppService, IUsersTeacherAppService
 
     public async Task<ResponseData<PagedResultDto<TeacherPageResponseDto>>> GetTeacherPageAsync(TeacherPageRequestDto input)
     {
-        var query = _dbContext.UserInfos.Where(x => x.UserType == UserType.Teacher);
-        if (!string.IsNullOrWhiteSpace(input.Name))
-        {
-            query = query.Where(x => x.Name.Contains(input.Name) || x.UserName.Contains(input.Name));
-        }
-
-        if (input.SchoolId.HasValue)
-        {
-            query = query.Where(x => x.SchoolId == input.SchoolId);
-        }
-
+        var query = FilterUsers(UserType.Teacher, input.Name, input.SchoolId);
         var totalCount = await query.CountAsync().ConfigureAwait(false);
         var items = await query.OrderByDescending(x => x.CreationTime).Skip(input.SkipCount).Take(input.MaxResultCount)
             .Select(x => new TeacherPageResponseDto { Id = x.Id, Name = x.Name, PhoneNumber = x.PhoneNumber, SchoolId = x.SchoolId })
@@ -111,6 +101,25 @@ public class UserInfosAppService : IUserInfosAppService, IUsersTeacherAppService
         return ResponseData<UpdateStudentAppResponseDto>.Success(new UpdateStudentAppResponseDto { Id = student.Id });
     }
 
+    /// <summary>
+    /// The users of one type whose name or user name contains name, of one school when given.
+    /// </summary>
+    private IQueryable<UserInfos> FilterUsers(UserType userType, string name, Guid? schoolId)
+    {
+        var query = _dbContext.UserInfos.Where(x => x.UserType == userType);
+        if (!string.IsNullOrWhiteSpace(name))
+        {
+            query = query.Where(x => x.Name.Contains(name) || x.UserName.Contains(name));
+        }
+
+        if (schoolId.HasValue)
+        {
+            query = query.Where(x => x.SchoolId == schoolId);
+        }
+
+        return query;
+    }
+
     private Task<UserInfos> FindStudentAsync(Guid? id)
     {
         return _dbContext.UserInfos.FirstOrDefaultAsync(x => x.Id == id && x.UserType == UserType.Student);
@@ -119,17 +128,7 @@ public class UserInfosAppService : IUserInfosAppService, IUsersTeacherAppService
     private async Task<ResponseData<PagedResultDto<T>>> GetStudentPageAsync<T>(StudentPageRequestDto input)
         where T : StudentPageResponseDto, new()
     {
-        var query = _dbContext.UserInfos.Where(x => x.UserType == UserType.Student);
-        if (!string.IsNullOrWhiteSpace(input.Name))
-        {
-            query = query.Where(x => x.Name.Contains(input.Name) || x.UserName.Contains(input.Name));
-        }
-
-        if (input.SchoolId.HasValue)
-        {
-            query = query.Where(x => x.SchoolId == input.SchoolId);
-        }
-
+        var query = FilterUsers(UserType.Student, input.Name, input.SchoolId);
         if (input.Status.HasValue)
         {
             query = query.Where(x => x.Status == input.Status);
