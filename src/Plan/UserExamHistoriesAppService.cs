@@ -33,7 +33,10 @@ public class UserExamHistoriesAppService : IUserExamHistoriesAppService, ITransi
             return ResponseData<ExamAnswerResponseDto>.Fail(404, "No answer sheet was found.");
         }
 
-        return ResponseData<ExamAnswerResponseDto>.Success(await ToResponseAsync(history).ConfigureAwait(false));
+        var exam = await _dbContext.Exams.FirstAsync(x => x.Id == history.ExamId).ConfigureAwait(false);
+        var totalScore = await _dbContext.ExamQuestions.Where(x => x.ExamId == exam.Id && x.Status == Status.Enable)
+            .SumAsync(x => x.Score).ConfigureAwait(false);
+        return ResponseData<ExamAnswerResponseDto>.Success(ToResponse(history, exam, totalScore));
     }
 
     /// <summary>
@@ -78,14 +81,11 @@ public class UserExamHistoriesAppService : IUserExamHistoriesAppService, ITransi
         _dbContext.UserExamHistories.Add(history);
         await _userPlanManager.UpdateItemStatusAsync<UserPlanItemStatusUpdateResponseDto>(item.Id, UserPlanStatus.Completed).ConfigureAwait(false);
 
-        return ResponseData<ExamAnswerResponseDto>.Success(await ToResponseAsync(history).ConfigureAwait(false));
+        return ResponseData<ExamAnswerResponseDto>.Success(ToResponse(history, exam, questions.Sum(x => x.Score)));
     }
 
-    private async Task<ExamAnswerResponseDto> ToResponseAsync(UserExamHistories history)
+    private static ExamAnswerResponseDto ToResponse(UserExamHistories history, Exams exam, int totalScore)
     {
-        var exam = await _dbContext.Exams.FirstAsync(x => x.Id == history.ExamId).ConfigureAwait(false);
-        var totalScore = await _dbContext.ExamQuestions.Where(x => x.ExamId == exam.Id && x.Status == Status.Enable)
-            .SumAsync(x => x.Score).ConfigureAwait(false);
         return new ExamAnswerResponseDto
         {
             Id = history.Id,
