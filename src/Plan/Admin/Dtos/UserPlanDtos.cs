@@ -61,6 +61,22 @@ public class UserTodayPlanResponseDto
     public int ItemCount { get; set; }
 
     public int CompletedItemCount { get; set; }
+
+    /// <summary>
+    /// The plan's items, by the plan item's Sort.
+    /// </summary>
+    public List<UserPlanItemDto> Items { get; set; } = new();
+}
+
+public class UserPlanItemDto
+{
+    public Guid UserPlanItemId { get; set; }
+
+    public Guid PlanItemId { get; set; }
+
+    public string Name { get; set; }
+
+    public UserPlanStatus Status { get; set; }
 }
 
 public class UserPlanItemInfoTeacherRequestDto
