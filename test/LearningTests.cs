@@ -21,16 +21,17 @@ public class LearningTests : IClassFixture<MCNWebApplicationFactory>
     private async Task<(HttpClient Student, Guid StudentId, Guid AlbumId, Guid[] Items)> ArrangeAsync()
     {
         var albumId = await PostAsync("api/mcn/admin/plan-albums", new { Name = "Album", Grade = 3 });
+        var planItemIds = new List<Guid>();
         foreach (var (plan, items) in new[] { ("A", new[] { "A1", "A2" }), ("B", new[] { "B1" }) })
         {
             var planId = await PostAsync("api/mcn/admin/plans", new { PlanAlbumId = albumId, Name = plan, Sort = (int)plan[0] });
             for (var i = 0; i < items.Length; i++)
             {
-                await PostAsync("api/mcn/admin/plan-items", new { PlanId = planId, Name = items[i], Content = "Read", Sort = i });
+                planItemIds.Add(await PostAsync("api/mcn/admin/plan-items", new { PlanId = planId, Name = items[i], Content = "Read", Sort = i }));
             }
         }
 
-        var itemA1 = _factory.WithDb(db => db.PlanItems.Single(x => x.Name == "A1" && db.Plans.Any(p => p.Id == x.PlanId && p.PlanAlbumId == albumId)).Id);
+        var itemA1 = planItemIds[0];
         var examId = (await (await _admin.PutAsJsonAsync($"api/mcn/admin/exams/{itemA1}", new { Name = "Quiz", PassScore = 5 })).ReadDataAsync())["id"]!.GetValue<Guid>();
         await (await _admin.PostAsJsonAsync($"api/mcn/admin/exam-questions?examId={examId}", new[]
         {
@@ -41,12 +42,9 @@ public class LearningTests : IClassFixture<MCNWebApplicationFactory>
         var (student, studentId) = await _factory.StudentAsync();
         var ids = (await (await _admin.PostAsJsonAsync("api/mcn/admin/user-plan-albums", new { PlanAlbumId = albumId, UserIds = new[] { studentId } })).ReadDataAsync())["ids"]!.AsArray();
         Assert.Single(ids);
-        var userItems = _factory.WithDb(db => (from item in db.UserPlanItems
-                                                          where item.UserId == studentId
-                                                          join plan in db.UserPlans on item.UserPlanId equals plan.Id
-                                                          join planItem in db.PlanItems on item.PlanItemId equals planItem.Id
-                                                          orderby plan.PlanDate, planItem.Sort
-                                                          select item.Id).ToArray());
+        var album = await (await student.GetAsync($"api/mcn/app/user-plan-albums/{albumId}")).ReadDataAsync();
+        var userItems = album["plans"]!.AsArray().SelectMany(x => x!["items"]!.AsArray())
+            .Select(x => x!["userPlanItemId"]!.GetValue<Guid>()).ToArray();
         return (student, studentId, albumId, userItems);
     }
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Extensions.DependencyInjection;
-using QuaviNia.XTime.MCN.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.MCN.Tests;
 
@@ -43,15 +41,6 @@ public class MCNWebApplicationFactory : WebApplicationFactory<Program>
             new { UserName = userName, Password = "pw", Name = "Student " + userName, Grade = 3 });
         var id = (await response.ReadDataAsync())["id"]!.GetValue<Guid>();
         return (CreateClient(userName, "pw"), id);
-    }
-
-    /// <summary>
-    /// Reads what no route shows, such as a student's plan item ids.
-    /// </summary>
-    public T WithDb<T>(Func<MCNDbContext, T> query)
-    {
-        using var scope = Services.CreateScope();
-        return query(scope.ServiceProvider.GetRequiredService<MCNDbContext>());
     }
 
     protected override void Dispose(bool disposing)
