@@ -97,7 +97,7 @@ public class UserPlanManager : ITransientDependency
     }
 
     /// <summary>
-    /// The given plans, by PlanDate, with their plan, album, item counts and items.
+    /// The given plans, by PlanDate, with their plan, album and items.
     /// </summary>
     public Task<List<T>> GetPlansAsync<T>(IQueryable<UserPlans> userPlans)
         where T : UserTodayPlanResponseDto, new()
@@ -116,8 +116,6 @@ public class UserPlanManager : ITransientDependency
                     PlanAlbumName = planAlbum.Name,
                     PlanDate = userPlan.PlanDate,
                     Status = userPlan.Status,
-                    ItemCount = _dbContext.UserPlanItems.Count(x => x.UserPlanId == userPlan.Id),
-                    CompletedItemCount = _dbContext.UserPlanItems.Count(x => x.UserPlanId == userPlan.Id && x.Status == UserPlanStatus.Completed),
                     Items = (from userPlanItem in _dbContext.UserPlanItems
                              where userPlanItem.UserPlanId == userPlan.Id
                              join planItem in _dbContext.PlanItems on userPlanItem.PlanItemId equals planItem.Id

@@ -58,9 +58,9 @@ public class UserTodayPlanResponseDto
 
     public UserPlanStatus Status { get; set; }
 
-    public int ItemCount { get; set; }
+    public int ItemCount => Items.Count;
 
-    public int CompletedItemCount { get; set; }
+    public int CompletedItemCount => Items.Count(x => x.Status == UserPlanStatus.Completed);
 
     /// <summary>
     /// The plan's items, by the plan item's Sort.
