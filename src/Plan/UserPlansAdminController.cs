@@ -22,11 +22,11 @@ namespace QuaviNia.XTime.MCN.Plan;
 [Authorize("MCN.Admin.UserPlan")]
 public class UserPlansAdminController : MCNController
 {
-    private readonly IUserPlansAdminAppService _userPlanAdminService;
+    private readonly IUserPlansAdminAppService _userPlansAdminService;
 
-    public UserPlansAdminController(IUserPlansAdminAppService userPlanAdminService)
+    public UserPlansAdminController(IUserPlansAdminAppService userPlansAdminService)
     {
-        _userPlanAdminService = userPlanAdminService;
+        _userPlansAdminService = userPlansAdminService;
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ public class UserPlansAdminController : MCNController
         // The "user-today" route maps to the service's in-progress plan method.
         // The user-today route is answered by the service's in-progress plan query, which decides
         // which plans count.
-        return await _userPlanAdminService.GetUserInProgressPlanAsync(input);
+        return await _userPlansAdminService.GetUserInProgressPlanAsync(input);
     }
 
     /// <summary>
@@ -56,6 +56,6 @@ public class UserPlansAdminController : MCNController
     public async Task<ResponseData<UserPlanItemInfoTeacherResponseDto>> GetUserPlanItemInfoForAdminAsync(
         UserPlanItemInfoTeacherRequestDto input)
     {
-        return await _userPlanAdminService.GetUserPlanItemInfoAsync(input);
+        return await _userPlansAdminService.GetUserPlanItemInfoAsync(input);
     }
 }

@@ -23,11 +23,11 @@ namespace QuaviNia.XTime.MCN.Plan;
 [Authorize]
 public class UserPlansController : MCNController
 {
-    private readonly IUserPlansAppService _userPlanAppService;
+    private readonly IUserPlansAppService _userPlansAppService;
 
-    public UserPlansController(IUserPlansAppService userPlanAppService)
+    public UserPlansController(IUserPlansAppService userPlansAppService)
     {
-        _userPlanAppService = userPlanAppService;
+        _userPlansAppService = userPlansAppService;
     }
 
     /// <summary>
@@ -40,6 +40,6 @@ public class UserPlansController : MCNController
     public async Task<ResponseData<List<UserTodayPlanResponseDto>>> GetUserInProgressPlanAsync(
         UserTodayPlanRequestDto input)
     {
-        return await _userPlanAppService.GetUserInProgressPlanAsync(input);
+        return await _userPlansAppService.GetUserInProgressPlanAsync(input);
     }
 }

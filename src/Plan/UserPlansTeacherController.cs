@@ -22,11 +22,11 @@ namespace QuaviNia.XTime.MCN.Plan;
 [Authorize("MCN.Teacher.UserPlan")]
 public class UserPlansTeacherController : MCNController
 {
-    private readonly IUserPlansTeacherAppService _userPlanTeacherService;
+    private readonly IUserPlansTeacherAppService _userPlansTeacherService;
 
-    public UserPlansTeacherController(IUserPlansTeacherAppService userPlanTeacherService)
+    public UserPlansTeacherController(IUserPlansTeacherAppService userPlansTeacherService)
     {
-        _userPlanTeacherService = userPlanTeacherService;
+        _userPlansTeacherService = userPlansTeacherService;
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class UserPlansTeacherController : MCNController
         UserTodayPlanRequestDto input)
     {
         // The "user-today" route calls the teacher service's in-progress plan method.
-        return await _userPlanTeacherService.GetUserInProgressPlanAsync(input);
+        return await _userPlansTeacherService.GetUserInProgressPlanAsync(input);
     }
 
     /// <summary>
@@ -57,6 +57,6 @@ public class UserPlansTeacherController : MCNController
     public async Task<ResponseData<UserPlanItemInfoTeacherResponseDto>> GetUserPlanItemInfoForTeacherAsync(
         UserPlanItemInfoTeacherRequestDto input)
     {
-        return await _userPlanTeacherService.GetUserPlanItemInfoAsync(input);
+        return await _userPlansTeacherService.GetUserPlanItemInfoAsync(input);
     }
 }

@@ -23,11 +23,11 @@ namespace QuaviNia.XTime.MCN.User
     [Route("api/mcn/app/user")]
     public class UsersController : MCNController
     {
-        private readonly IUsersAppService _userInfosAppService;
+        private readonly IUsersAppService _usersAppService;
 
-        public UsersController(IUsersAppService userInfosAppService)
+        public UsersController(IUsersAppService usersAppService)
         {
-            _userInfosAppService = userInfosAppService;
+            _usersAppService = usersAppService;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace QuaviNia.XTime.MCN.User
         [HttpGet("teacher-page")]
         public async Task<ResponseData<PagedResultDto<TeacherPageResponseDto>>> GetTeacherPageAsync(TeacherPageRequestDto input)
         {
-            return await _userInfosAppService.GetTeacherPageAsync(input).ConfigureAwait(false);
+            return await _usersAppService.GetTeacherPageAsync(input).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace QuaviNia.XTime.MCN.User
         public async Task<ResponseData<StudentAppResponseDto>> GetStudentAsync()
         {
             // No id is passed, so the service alone decides which student record is returned.
-            return await _userInfosAppService.GetStudentAsync().ConfigureAwait(false);
+            return await _usersAppService.GetStudentAsync().ConfigureAwait(false);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace QuaviNia.XTime.MCN.User
         {
             // Like the read, the update carries no id in its route. The input DTO is the only data the
             // client supplies, and the service's ResponseData wrapper of the response DTO is passed back unchanged.
-            return await _userInfosAppService.UpdateStudentAppAsync(input).ConfigureAwait(false);
+            return await _usersAppService.UpdateStudentAppAsync(input).ConfigureAwait(false);
         }
     }
 }
