@@ -22,11 +22,11 @@ namespace QuaviNia.XTime.MCN.Plan
     [RemoteService(Name = MCNRemoteServiceConsts.RemoteServiceName)]
     [Authorize]
     [Route("api/mcn/admin/user-plan-albums")]
-    public class UserPlanAlbumsAdminrController : MCNController
+    public class UserPlanAlbumsAdminController : MCNController
     {
         private readonly IUserPlanAlbumsAdminAppService _userPlanAlbumsAdminService;
 
-        public UserPlanAlbumsAdminrController(IUserPlanAlbumsAdminAppService userPlanAlbumsAdminService)
+        public UserPlanAlbumsAdminController(IUserPlanAlbumsAdminAppService userPlanAlbumsAdminService)
         {
             _userPlanAlbumsAdminService = userPlanAlbumsAdminService;
         }
